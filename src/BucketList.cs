@@ -41,7 +41,7 @@ namespace Sitecore.Support.Buckets.FieldTypes
           Context.ContentDatabase.GetItem(ItemID).Axes.SelectSingleItem(path);
 
         // Start search location set to the resolved ID
-        locationFilter = location.ID.ToString();
+        locationFilter = location?.ID.ToString();
       }
 
       return locationFilter;

@@ -1,4 +1,4 @@
-// Stands in for the system that hosts BucketList.
+// Stands in for BucketList's host.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -81,7 +81,7 @@ namespace Sitecore.Buckets.FieldTypes
 {
   public class SearchList
   {
-    public string ID, ClientID, Source, ItemID, PageNumber = "1", TypeHereToSearch = "Search", Of = "of";
+    public string ID, ClientID, Source, ItemID, PageNumber, TypeHereToSearch, Of;
 
     public string Filter => MakeFilterQueryable(StringUtil.GetNameValues(Source, '=', '&')["StartSearchLocation"]);
 
